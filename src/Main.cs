@@ -9,6 +9,7 @@ namespace HIDRNG.Client
     {
         private IRandomDataProvider generator;
         private ContextMenu contextMenu = new ContextMenu();
+        private NotifyIcon notifyIcon = new NotifyIcon();
 
         public Main()
         {
@@ -19,7 +20,6 @@ namespace HIDRNG.Client
             generator = RandomDataProvider.Create();
             generator.Start();
 
-            NotifyIcon notifyIcon = new NotifyIcon();
             notifyIcon.MouseMove += new MouseEventHandler(notifyIcon_MouseMove);
             notifyIcon.ContextMenu = contextMenu;
 
@@ -38,6 +38,7 @@ namespace HIDRNG.Client
             {
                 this.generator.Dispose();
             }
+            this.notifyIcon.Dispose();
         }
 
         private void SetupMenu()
